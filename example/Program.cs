@@ -64,7 +64,7 @@ public class Program {
 
 	static void Main () {
 		Build();
-		for(int frame = 0; frame < 100; frame++){
+		for(int frame = 0; frame < 300; frame++){
 			Input.mouseButtonDown = frame == 10;
 			Input.mouseButtonUp = frame == 11;
 			Scene.Step(0.25f);
