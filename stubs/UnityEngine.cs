@@ -217,7 +217,8 @@ public class Scene {
 			timers.Remove(timer);
 			timer.Item2();
 		}
-		Camera.main?.gameObject.SendMessage("OnPreRender", null);
-		Camera.main?.gameObject.SendMessage("OnPostRender", null);
+		GameObject view = Camera.main?.gameObject;
+		view?.SendMessage("OnPreRender", null);
+		view?.SendMessage("OnPostRender", null);
 	}
 }
