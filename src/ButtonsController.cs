@@ -61,13 +61,9 @@ public class ButtonsController : MonoBehaviour {
 	private void touchMonitorMobile(){
 		foreach(Touch touchCurrent in Input.touches){
 			if( touchCurrent.phase == TouchPhase.Began){
-				if( this.processTouch(touchCurrent.position, touchCurrent.fingerId)){
-					break;
-				}
+				this.processTouch(touchCurrent.position, touchCurrent.fingerId);
 			}else if( touchCurrent.phase == TouchPhase.Ended || touchCurrent.phase == TouchPhase.Canceled){
-				if( this.processTouchEnd(touchCurrent.position, touchCurrent.fingerId)){
-					break;
-				}
+				this.processTouchEnd(touchCurrent.position, touchCurrent.fingerId);
 			}
 		}
 	}

@@ -51,11 +51,11 @@ public class GameTests {
 		Assert.Equal(!destroyOld, Scene.objects.Contains(old) && !old.activeSelf);
 	}
 
-	static string Frame(float x, bool down, int fingerId, TouchPhase phase){
+	static string Frame(float x, bool down, int fingerId, TouchPhase phase, int lifted = 0){
 		Input.mousePosition = new Vector3(x, 0, 0);
 		Input.mouseButtonDown = down;
 		Input.mouseButtonUp = !down;
-		Input.touches = new Touch[]{ new Touch{ fingerId = fingerId, phase = phase, position = Input.mousePosition } };
+		Input.touches = new Touch[]{ new Touch{ fingerId = fingerId, phase = phase, position = Input.mousePosition }, new Touch{ fingerId = lifted, phase = TouchPhase.Canceled } };
 		Scene.Step(0.1f);
 		return Program.buttons.listOfButtons[0].buttonStatus + " ";
 	}
@@ -65,9 +65,9 @@ public class GameTests {
 		string statuses = Frame(30, true, 0, 0) + Frame(0, true, 0, 0) + Frame(0, false, 0, 0);
 		Assert.StartsWith("com.example.trucks.truck1", Program.menu.GetComponent<GUIText>().text);
 		Application.platform = RuntimePlatform.Android;
-		statuses += Frame(0, false, 1, TouchPhase.Began) + Frame(5, false, 2, TouchPhase.Began) + Frame(5, false, 2, TouchPhase.Ended) + Frame(0, false, 1, TouchPhase.Canceled);
+		statuses += Frame(0, false, 1, TouchPhase.Began) + Frame(5, false, 2, TouchPhase.Began, 1) + Frame(5, false, 2, TouchPhase.Ended);
 		Application.platform = RuntimePlatform.LinuxPlayer;
-		Assert.Equal("0 1 0 1 1 1 0 ", statuses);
+		Assert.Equal("0 1 0 1 0 0 ", statuses);
 		Assert.Equal(4, Scene.objects.FindAll(o => o.name == "click(Clone)").Count);
 	}
 
