@@ -16,7 +16,7 @@ public class ButtonsController : MonoBehaviour {
 
 	private void playClickSound(){
 		if( clickSoundPrefab != null){
-			Destroy(Instantiate(clickSoundPrefab, Vector3.zero, Quaternion.identity) as GameObject, 1.0f);
+			Destroy(Instantiate(clickSoundPrefab, Vector3.zero, Quaternion.identity), 1.0f);
 		}
 	}
 

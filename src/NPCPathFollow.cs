@@ -55,7 +55,7 @@ public class NPCPathFollow : MonoBehaviour {
 				Quaternion finalRotation = Quaternion.LookRotation(pointVector - transform.position);
 				this.transform.rotation = Quaternion.Slerp(transform.rotation, finalRotation, Time.deltaTime * rotationSpeed);
 			}else{
-				transform.rotation = Quaternion.FromToRotation(Vector3.forward, (new Vector3(pointVector.x, pointVector.y, pointVector.z) - transform.position).normalized);
+				transform.rotation = Quaternion.FromToRotation(Vector3.forward, (pointVector - transform.position).normalized);
 			}
 			
 			if( Vector3.Distance(pointVector, transform.position) <= wayPointArrivedDistance ){

@@ -18,7 +18,7 @@ public class ReplaceGameObjects: MonoBehaviour {
 		for(int i = 0; i < oldGameObjectParent.childCount; ){
 			Transform transformChild = oldGameObjectParent.GetChild(i);
 			if( transformChild.name == this.nameOldGameObject){
-				GameObject newGameObject = (GameObject)Instantiate(this.prefabNewGameObject, transformChild.transform.position, transformChild.transform.rotation);
+				GameObject newGameObject = (GameObject)Instantiate(this.prefabNewGameObject, transformChild.position, transformChild.rotation);
 				newGameObject.name = this.newGameObjectBaseName + "_" + this.cont;
 				newGameObject.transform.parent = oldGameObjectParent;
 				if( destroyOldGameObject ) {
