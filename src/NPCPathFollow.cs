@@ -10,7 +10,7 @@ public class NPCPathFollow : MonoBehaviour {
 	public int startPoint;
 	public bool reverse = false;
 	public float wayPointArrivedDistance;
-	public Vector3 offset = new Vector3(0.0f, 0, 0.0f);
+	public Vector3 offset = Vector3.zero;
 
 
 	private int wayPointIndex;
